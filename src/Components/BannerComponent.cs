@@ -71,9 +71,7 @@ namespace GALREVAN.PortalModules.Banner.Components
             adsModel.PageSize = 10;
             adsModel.CurrentPage = string.IsNullOrEmpty(viewModel.Page) ? 1 : int.Parse(viewModel.Page);
             adsModel.FullTextSearch = viewModel.TextSearch;
-            // The slot lookup uses Type exactly as given, not the "position" default above, so an
-            // empty Type reaches FindByCodeAsync unchanged.
-            var ads = AutoMapperUtils.AutoMap<AdsPositionEntity, AdsPositionResponseModel>(await _adsRepository.FindByCodeAsync(applicationId, viewModel.Type, viewModel.Code));
+            var ads = AutoMapperUtils.AutoMap<AdsPositionEntity, AdsPositionResponseModel>(await _adsRepository.FindByCodeAsync(applicationId, adsModel.Type, viewModel.Code));
 
             var queryAdsModel = new AdsContentQueryModel();
             // When no slot is found, the filter holds one empty string rather than being empty.
