@@ -14,12 +14,14 @@ namespace GALREVAN.Framework.Common
     public static class AutoMapperUtils
     {
         public static TDestination AutoMap<TSource, TDestination>(TSource source) =>
-            Mapper<TSource, TDestination>().Map<TSource, TDestination>(source);
+            Maps<TSource, TDestination>.Mapper.Map<TSource, TDestination>(source);
 
         public static Pagination<TDestination> AutoMap<TSource, TDestination>(Pagination<TSource> source) =>
-            new Pagination<TDestination> { Content = Mapper<TSource, TDestination>().Map<IEnumerable<TSource>, List<TDestination>>(source.Content) };
+            new Pagination<TDestination> { Content = Maps<TSource, TDestination>.Mapper.Map<IEnumerable<TSource>, List<TDestination>>(source.Content) };
 
-        private static IMapper Mapper<TSource, TDestination>() =>
-            new MapperConfiguration(c => c.CreateMap<TSource, TDestination>()).CreateMapper();
+        private static class Maps<TSource, TDestination>
+        {
+            public static readonly IMapper Mapper = new MapperConfiguration(c => c.CreateMap<TSource, TDestination>()).CreateMapper();
+        }
     }
 }
