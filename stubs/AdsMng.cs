@@ -1,6 +1,5 @@
-// Stand-in for the maker's ads library GALREVAN.AdsMng, which can't be had: only the members that the
-// banner module calls, and one repository that reads the ads from the configuration sections
-// AdsMng:Positions and AdsMng:Contents instead of the ads service's database.
+// Stand-in for the maker's ads library GALREVAN.AdsMng, which can't be had: the members that the banner
+// module calls, and a repository that reads the ads from the settings AdsMng:Positions and AdsMng:Contents.
 namespace GALREVAN.AdsMng.Entities
 {
     using System;
@@ -18,8 +17,6 @@ namespace GALREVAN.AdsMng.Entities
 
     public class AdsContentEntity
     {
-        public Guid ApplicationId { get; set; }
-
         public Guid PositionId { get; set; }
 
         public RelatedObject RelatedObj { get; set; }
@@ -61,12 +58,8 @@ namespace GALREVAN.AdsMng.Business
     using GALREVAN.Framework.Common;
     using Microsoft.Extensions.Configuration;
 
-    public class AdsPositionQueryModel
+    public class QueryModel
     {
-        public string Type { get; set; }
-
-        public string Sort { get; set; }
-
         public int PageSize { get; set; }
 
         public int CurrentPage { get; set; }
@@ -74,7 +67,14 @@ namespace GALREVAN.AdsMng.Business
         public string FullTextSearch { get; set; }
     }
 
-    public class AdsContentQueryModel
+    public class AdsPositionQueryModel : QueryModel
+    {
+        public string Type { get; set; }
+
+        public string Sort { get; set; }
+    }
+
+    public class AdsContentQueryModel : QueryModel
     {
         public List<string> PositionIds { get; set; }
     }
@@ -106,7 +106,8 @@ namespace GALREVAN.AdsMng.Business
             Task.FromResult(new Pagination<AdsContentEntity>
             {
                 Content = this.Read<AdsContentEntity>("Contents")
-                    .Where(m => m.ApplicationId == applicationId && query.PositionIds.Contains(m.PositionId.ToString()))
+                    .Where(m => query.PositionIds.Contains(m.PositionId.ToString()))
+                    .Skip((query.CurrentPage - 1) * query.PageSize).Take(query.PageSize)
                     .ToList(),
             });
 

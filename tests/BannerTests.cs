@@ -28,6 +28,14 @@ namespace GALREVAN.PortalModules.Banner.Tests
         }
 
         [Fact]
+        public async Task ShowsNoAdsPastTheLastPage()
+        {
+            var html = await this._factory.CreateClient().GetStringAsync("/Banner?code=home&page=2");
+
+            Assert.DoesNotContain("/ads/sale.png", html);
+        }
+
+        [Fact]
         public async Task FailsWithoutAValidApplicationId()
         {
             var client = this._factory.WithWebHostBuilder(b => b.UseSetting("ApiSettings:ApplicationId", "none")).CreateClient();

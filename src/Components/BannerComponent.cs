@@ -73,7 +73,7 @@ namespace GALREVAN.PortalModules.Banner.Components
             adsModel.FullTextSearch = viewModel.TextSearch;
             var ads = AutoMapperUtils.AutoMap<AdsPositionEntity, AdsPositionResponseModel>(await _adsRepository.FindByCodeAsync(applicationId, adsModel.Type, viewModel.Code));
 
-            var queryAdsModel = new AdsContentQueryModel();
+            var queryAdsModel = new AdsContentQueryModel { PageSize = adsModel.PageSize, CurrentPage = adsModel.CurrentPage, FullTextSearch = adsModel.FullTextSearch };
             // When no slot is found, the filter holds one empty string rather than being empty.
             queryAdsModel.PositionIds = new List<string> { (ads?.Id)?.ToString()?? string.Empty };
             var adsContent = AutoMapperUtils.AutoMap<AdsContentEntity, AdsContentResponseModel>(await _adsContent.GetAllAsync(applicationId, queryAdsModel));
